@@ -161,6 +161,8 @@ public class Poutac : MonoBehaviour {
 
     void ShowAd()
     {
+        gameObject.SetActive(true);
+        poutac[Index].SetActive(true);
     }
 
     void poutacRandom() {
@@ -185,8 +187,7 @@ public class Poutac : MonoBehaviour {
     }
     public void NextReklama()
     {
-        
-
+        invisible();
     }
 
     void OnDisable()
