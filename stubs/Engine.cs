@@ -52,14 +52,14 @@ namespace UnityEngine {
 			Time.frameCount++;
 			Time.deltaTime = Time.timeScale / FramesPerSecond;
 			now += Time.deltaTime;
-			foreach (var b in Live ())
-				if (!b.started && b.awoken && Live (b)) {
+			foreach (var b in Behaviours ())
+				if (!b.started && b.awoken && Runs (b)) {
 					b.started = true;
 					if (b.Call ("Start") is IEnumerator steps)
 						Run (b, steps);
 				}
-			foreach (var b in Live ())
-				if (b.started && Live (b))
+			foreach (var b in Behaviours ())
+				if (b.started && Runs (b))
 					b.Call ("Update");
 			foreach (var i in invokes.ToList ())
 				if (invokes.Contains (i) && i.time <= now) {
@@ -175,7 +175,7 @@ namespace UnityEngine {
 			objects.Remove (g);
 		}
 
-		static List<MonoBehaviour> Live () { return objects.ToList ().SelectMany (g => g.Behaviours ()).ToList (); }
-		static bool Live (MonoBehaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }
+		static List<MonoBehaviour> Behaviours () { return objects.ToList ().SelectMany (g => g.Behaviours ()).ToList (); }
+		static bool Runs (MonoBehaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }
 	}
 }
