@@ -87,6 +87,11 @@ public class EffectsTests : EngineTest {
 		Assert.True (svetlo);
 		Engine.Frame ();
 		Assert.False (svetlo);
+		Time.timeScale = 0.5f;
+		var pomale = Go ("Pomale").AddComponent<Light> ();
+		pomale.gameObject.AddComponent<lightScript> ();
+		Engine.Frame ();
+		Assert.Equal (7 - 30 * 49 * 0.0001f, pomale.intensity, 3);
 	}
 
 	[Fact]
