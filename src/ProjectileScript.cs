@@ -16,7 +16,7 @@ public class ProjectileScript : MonoBehaviour {
 
 		//Spawn a projectile particle object that is located at the position of the script container
 		//and in the rotation determined by the rotation of the script container
-		projectileParticle = Instantiate(projectileParticle, transform.position, transform.rotation) as GameObject;
+		projectileParticle = Instantiate(projectileParticle, transform.position, transform.rotation);
 				
 		//Child the object to the Projectile object that the script is attached to so that is moves along with it
 		projectileParticle.transform.parent = transform;
@@ -29,7 +29,7 @@ public class ProjectileScript : MonoBehaviour {
         {
 
             //Spawn an impact effect
-            impactParticle = Instantiate(impactParticle, transform.position, Quaternion.FromToRotation(Vector3.up, impactNormal)) as GameObject;
+            impactParticle = Instantiate(impactParticle, transform.position, Quaternion.FromToRotation(Vector3.up, impactNormal));
 
             //If the projectile collides with an object with the tag 'Destructible',
             //destroy the object that was hit.
@@ -62,7 +62,7 @@ public class ProjectileScript : MonoBehaviour {
     /// </summary>
     public void kolize() {
         //Spawn an impact effect
-        impactParticle = Instantiate(impactParticle, transform.position, Quaternion.FromToRotation(Vector3.up, impactNormal)) as GameObject;
+        impactParticle = Instantiate(impactParticle, transform.position, Quaternion.FromToRotation(Vector3.up, impactNormal));
 
         //Loop through all the trails, disconnect them from their parent (ie. the main body of the projectile)
         //and destroy them after a delay.

@@ -1,8 +1,6 @@
 using UnityEngine;
 
 public class ReflectionCameraControl : MonoBehaviour {
-    public ReflectionCameraControl() {
-    }
 	/// <summary>
 	/// Reverses backface culling only while this camera renders, because the mirrored view flips
 	/// triangle winding.

@@ -23,7 +23,7 @@ public class loopScript : MonoBehaviour {
 	/// </summary>
 	IEnumerator EffectLoop () { //Define the EffectLoop method
 		//Spawn an effect player
-		GameObject effectPlayer = (GameObject) Instantiate 
+		GameObject effectPlayer = Instantiate 
 			(chosenEffect, transform.position, transform.rotation);
 		//Wait the determined seconds between each spawn of the spell effect/
 		yield return new WaitForSeconds (loopTimeLimit);

@@ -21,7 +21,7 @@ public class takeScreenShot : MonoBehaviour
 		if (Input.GetKeyDown (KeyCode.G) ) 
 		{
 			Screen.SetResolution (1280, 720, false);
-			resolution = string.Empty + 1280 + "X" + 720 ;
+			resolution = "1280X720";
 			Application.CaptureScreenshot ("ScreenShot-"+resolution+"-"+PlayerPrefs.GetInt("number",0)+".png");
 			PlayerPrefs.SetInt ("number", PlayerPrefs.GetInt("number",0) + 1);
 		}

@@ -10,7 +10,7 @@ public class vybusnySud : MonoBehaviour {
 		if (col.tag == "Arrow"){
 			if (bum) return;
 			bum = true;
-			GameObject bumbum = (GameObject) Instantiate(Partikly, transform.position + new Vector3(0,1.5f,0), Quaternion.identity);
+			Instantiate(Partikly, transform.position + new Vector3(0,1.5f,0), Quaternion.identity);
 			Destroy(gameObject);
 
 		}
