@@ -5,7 +5,7 @@ public class Poutac : MonoBehaviour {
     public GameObject[] poutac;
 
     private int Index;
-    private int Index2;
+    private int IndexNahoda;
     private int PocetPoutacu;
     private int PoutacIndex;
     public bool amazon;
@@ -84,11 +84,11 @@ public class Poutac : MonoBehaviour {
                 break;
             case 1:
                 // "indexNahoda" cycles 0, 1, 2, 0 across launches.
-                Index2= PlayerPrefs.GetInt("indexNahoda");
-                Index2++;
-                if (Index2 > 2)
-                    Index2 = 0;
-                PlayerPrefs.SetInt("indexNahoda", Index2);
+                IndexNahoda= PlayerPrefs.GetInt("indexNahoda");
+                IndexNahoda++;
+                if (IndexNahoda > 2)
+                    IndexNahoda = 0;
+                PlayerPrefs.SetInt("indexNahoda", IndexNahoda);
 
                 Index = PlayerPrefs.GetInt("index");
                 // Advances one banner per launch and wraps. With 3 banners, 2 goes to 0.

@@ -3,8 +3,8 @@ using UnityEngine;
 public class optimalizaceAnimace : MonoBehaviour
 {
 
-	Animator aa;
-	Animation a;
+	Animator animator;
+	Animation legacyAnimation;
 	public Transform child;
 	Transform Player;
 	float Distance;
@@ -12,8 +12,8 @@ public class optimalizaceAnimace : MonoBehaviour
    
 	void Start()
 	{
-		aa = GetComponent<Animator>();
-		a = GetComponent<Animation>();
+		animator = GetComponent<Animator>();
+		legacyAnimation = GetComponent<Animation>();
 		Player = GameObject.FindGameObjectWithTag("Player").transform;
 		InvokeRepeating("Check", 1, 1);
 	}
@@ -24,10 +24,10 @@ public class optimalizaceAnimace : MonoBehaviour
 
 		if (Distance < DistanceMax)
 		{
-			if (a != null)
-				a.enabled = true;
+			if (legacyAnimation != null)
+				legacyAnimation.enabled = true;
 			else
-				aa.enabled = true;
+				animator.enabled = true;
 
 			if (child != null)
 			{
@@ -38,10 +38,10 @@ public class optimalizaceAnimace : MonoBehaviour
 		}
 		else
 		{
-			if (a != null)
-				a.enabled = false;
+			if (legacyAnimation != null)
+				legacyAnimation.enabled = false;
 			else
-				aa.enabled = false;
+				animator.enabled = false;
 
 			if (child != null)
 			{
